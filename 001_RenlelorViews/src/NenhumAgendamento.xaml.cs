@@ -10,14 +10,13 @@ namespace Renlelor.Views
         public NenhumAgendamento()
         {
             InitializeComponent();
-            Shell.SetPresentationMode(this, PresentationMode.Animated);
+            Shell.SetPresentationMode(this, PresentationMode.ModalAnimated);
             // With the nav bar hidden, the VOLTAR button is the on-screen way back.
             Shell.SetNavBarIsVisible(this, false);
         }
         private async void TesteNavegacao(object sender, System.EventArgs e)
         {
-            // Pops whatever modal is on top of the main page's stack, which is this page only if
-            // it was pushed modally.
+            // Shown modally, so this closes it.
             await App.Current.MainPage.Navigation.PopModalAsync();
         }
 

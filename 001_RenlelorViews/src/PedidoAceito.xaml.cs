@@ -19,9 +19,10 @@ namespace Renlelor.Views
        
         async void VizualizarAtendimento(System.Object sender, System.EventArgs e)
         {
-            // The job page is pushed before this modal is popped.
-            await Navigation.PushAsync(new Views.CorridaAtual());
+            // This modal is closed before the job page is pushed: pushed over it, Shell would
+            // stack the page as a modal too, and closing this modal would take it away again.
             await Navigation.PopModalAsync();
+            await Shell.Current.Navigation.PushAsync(new Views.CorridaAtual());
         }
 
         protected async override void OnDisappearing()

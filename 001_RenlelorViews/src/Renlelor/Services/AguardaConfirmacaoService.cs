@@ -1,15 +1,12 @@
 using System;
 using System.Collections.Generic;
 using Renlelor.Models;
-using Renlelor.Repository;
 using Xamarin.Forms;
-using Rg.Plugins.Popup.Services;
 using Renlelor.Services;
 using Newtonsoft.Json;
 using System.Net.Http;
 using Plugin.DeviceInfo;
 using System.Linq;
-using Xamarin.Forms.GoogleMaps;
 
 namespace Renlelor.Services
 {

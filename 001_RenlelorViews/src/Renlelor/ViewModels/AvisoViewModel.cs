@@ -1,0 +1,6 @@
+namespace Renlelor.ViewModels
+{
+    public class AvisoViewModel
+    {
+    }
+}

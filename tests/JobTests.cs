@@ -1,0 +1,139 @@
+using System.Linq;
+using Renlelor;
+using Renlelor.Services;
+using Renlelor.Views;
+using Xamarin.Forms;
+using Xamarin.Forms.Internals;
+using Xamarin.Forms.Platform.Terminal;
+using Xunit;
+using static Head;
+
+[Collection("head")]
+public class JobTests
+{
+    readonly Head head;
+
+    public JobTests(Head head) => this.head = head;
+
+    static T Label<T>(Page page, string name) where T : Element => page.FindByName<T>(name);
+
+    [Fact]
+    public void Start_OpensOnLoginAndRunsTheService()
+    {
+        Assert.IsType<AppShell>(Application.Current.MainPage);
+        Assert.IsType<LoginPage>(head.FirstPage);
+        Until(() => Printed.ToString().Contains("VERIFICANDO CONFIRMAÇÃO OPERADORA"));
+    }
+
+    [Fact]
+    public void Login_TakesTheUserToTheFirstFlyoutPage()
+    {
+        Screen.Command("//LoginPage");
+        Until(() => Screen.Page is LoginPage);
+        Screen.Command("Login");
+        Until(() => Screen.Page is DadosAmbulancia);
+    }
+
+    [Fact]
+    public void Aviso_ShowsTheDeviceIdAndMarksTheScreenBlocked()
+    {
+        AlertArguments alert = null;
+        MessagingCenter.Subscribe<Page, AlertArguments>(this, Page.AlertSignalName, (page, args) => alert = args);
+        Screen.Command("//Pagina1");
+        Screen.Command("Aviso");
+        Until(() => Screen.Page is Aviso);
+        Assert.Equal("BLOQUEIO", Globais.tela);
+        Screen.Command("MOSTRAR IMEI");
+        Until(() => alert != null);
+        MessagingCenter.Unsubscribe<Page, AlertArguments>(this, Page.AlertSignalName);
+        Assert.Equal(("NUMERO DO DISPOSITIVO", "tablet-01"), (alert.Title, alert.Message));
+    }
+
+    [Fact]
+    public void DadosAmbulancia_ShowsTheDeviceAndCallAfterTheTick()
+    {
+        Globais.placa = "ABC-1234";
+        Globais.origemAtual = "Rua A";
+        Globais.idatendimento = "101";
+        Screen.Command("//DadosAmbulancia");
+        Until(() => Label<Label>(Screen.Page, "imei").Text == "tablet-01", 15);
+        var page = Screen.Page;
+        Assert.Equal(("ABC-1234", "Rua A", "101"), (Label<Label>(page, "placa").Text, Label<Label>(page, "origem").Text, Label<Label>(page, "idatendimento").Text));
+    }
+
+    [Fact]
+    public void NewItemPage_SaveStoresTheItemAndCancelStoresNothing()
+    {
+        Screen.Command("//Pagina1");
+        foreach (var (button, stored) in new[] { ("Cancel", 0), ("Save", 1) })
+        {
+            var count = ItemStore.Items.Count;
+            Screen.Command("NewItemPage");
+            Until(() => Screen.Page is NewItemPage);
+            Screen.Command("1=Oxigenio");
+            Screen.Command("2=Trocar o cilindro");
+            Screen.Command(button);
+            Until(() => Screen.Page is Pagina1);
+            Assert.Equal(count + stored, ItemStore.Items.Count);
+        }
+        var item = ItemStore.Items.Last();
+        Assert.Equal(("Oxigenio", "Trocar o cilindro"), (item.Text, item.Description));
+        Assert.NotEmpty(item.Id);
+    }
+
+    [Theory]
+    [InlineData("NenhumAgendamento")]
+    [InlineData("NenhumaCorrida")]
+    public void Notices_VoltarClosesThem(string notice)
+    {
+        Screen.Command("//Pagina1");
+        Screen.Command(notice);
+        Until(() => Screen.Page.GetType().Name == notice);
+        Screen.Command("VOLTAR");
+        Until(() => Screen.Page is Pagina1 && Shell.Current.Navigation.ModalStack.Count == 0);
+    }
+
+    [Fact]
+    public void PageTeste_CountsAppearancesAndShowsAFreshCopy()
+    {
+        Screen.Command("//PageTeste");
+        Until(() => Screen.Page is PageTeste);
+        var first = Screen.Page;
+        var count = int.Parse(Label<Label>(first, "texto").Text);
+        Screen.Command("proxima pagina");
+        Until(() => Screen.Page is PageTeste copy && copy != first);
+        Assert.True(int.Parse(Label<Label>(Screen.Page, "texto").Text) > count);
+    }
+
+    [Fact]
+    public void PedidoAceito_VisualizarAtendimentoLeavesCorridaAtualInView()
+    {
+        Globais.origem = "Av. Paulista, 1000";
+        Globais.destino = "Hospital das Clinicas";
+        Screen.Command("//Pagina1");
+        Screen.Command("PedidoAceito");
+        Until(() => Screen.Page is PedidoAceito);
+        Screen.Command("Visualizar Atendimento");
+        Until(() => Screen.Page is CorridaAtual && Shell.Current.Navigation.ModalStack.Count == 0);
+        Assert.Equal(("Av. Paulista, 1000", "Hospital das Clinicas"), (Label<Label>(Screen.Page, "origem").Text, Label<Label>(Screen.Page, "destino").Text));
+    }
+
+    [Fact]
+    public void PedidoRecusado_MarksTheScreenRefused()
+    {
+        Screen.Command("//Pagina1");
+        Screen.Command("PedidoRecusado");
+        Until(() => Screen.Page is PedidoRecusado);
+        Assert.Equal("RECUSADO", Globais.tela);
+    }
+
+    [Theory]
+    [InlineData("ComunicaoEmpresa", "AQUI TODOS OS DADOS DO ATENDIMENTO - EM PRODUÇÃO")]
+    [InlineData("Configuracoes", "Configuracoes")]
+    [InlineData("Pagina1", "Welcome to Xamarin.Forms!")]
+    public void FlyoutPages_OpenWithTheirText(string route, string text)
+    {
+        Screen.Command("//" + route);
+        Until(() => Screen.Page.GetType().Name == route && Screen.Text.Contains(text));
+    }
+}
