@@ -22,7 +22,9 @@ public class JobTests
     {
         Assert.IsType<AppShell>(Application.Current.MainPage);
         Assert.IsType<LoginPage>(head.FirstPage);
-        Until(() => Printed.ToString().Contains("VERIFICANDO CONFIRMAÇÃO OPERADORA"));
+        // The service runs again within its ten seconds, with no test calling it.
+        var mark = Printed.ToString().Length;
+        Until(() => Printed.ToString().Substring(mark).Contains("VERIFICANDO CONFIRMAÇÃO OPERADORA"), 12);
     }
 
     [Fact]
@@ -84,11 +86,11 @@ public class JobTests
     [Theory]
     [InlineData("NenhumAgendamento")]
     [InlineData("NenhumaCorrida")]
-    public void Notices_VoltarClosesThem(string notice)
+    public void Notices_ShowModallyAndVoltarClosesThem(string notice)
     {
         Screen.Command("//Pagina1");
         Screen.Command(notice);
-        Until(() => Screen.Page.GetType().Name == notice);
+        Until(() => Screen.Page.GetType().Name == notice && Shell.Current.Navigation.ModalStack.Count == 1);
         Screen.Command("VOLTAR");
         Until(() => Screen.Page is Pagina1 && Shell.Current.Navigation.ModalStack.Count == 0);
     }
