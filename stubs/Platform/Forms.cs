@@ -5,7 +5,6 @@ using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
-using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Threading.Tasks;
@@ -36,12 +35,13 @@ namespace Xamarin.Forms.Platform.Terminal
         {
             var shell = (Shell)application.MainPage;
             // As a Shell renderer does, create the page of the content in view.
+            void ShowContent() => ((IShellContentController)shell.CurrentItem.CurrentItem.CurrentItem).GetOrCreateContent();
             shell.PropertyChanged += (sender, e) =>
             {
                 if (e.PropertyName == nameof(Shell.CurrentItem))
-                    ((IShellContentController)shell.CurrentItem.CurrentItem.CurrentItem).GetOrCreateContent();
+                    ShowContent();
             };
-            ((IShellContentController)shell.CurrentItem.CurrentItem.CurrentItem).GetOrCreateContent();
+            ShowContent();
             application.SendStart();
         });
     }

@@ -102,10 +102,11 @@ namespace Xamarin.Forms.Platform.Terminal
                     fields[n - 1].Text = field[1];
                 else if (line == "back")
                 {
-                    if (page.Navigation.ModalStack.Count > 0)
-                        await Application.Current.MainPage.Navigation.PopModalAsync();
+                    var main = Application.Current.MainPage;
+                    if (main.Navigation.ModalStack.Count > 0)
+                        await main.Navigation.PopModalAsync();
                     else
-                        Application.Current.MainPage.SendBackButtonPressed();
+                        main.SendBackButtonPressed();
                 }
                 else
                     await Shell.Current.GoToAsync(line);
