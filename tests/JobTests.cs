@@ -15,7 +15,7 @@ public class JobTests
 
     public JobTests(Head head) => this.head = head;
 
-    static T Label<T>(Page page, string name) where T : Element => page.FindByName<T>(name);
+    static string Label(Page page, string name) => page.FindByName<Label>(name).Text;
 
     [Fact]
     public void Start_OpensOnLoginAndRunsTheService()
@@ -58,9 +58,8 @@ public class JobTests
         Globais.origemAtual = "Rua A";
         Globais.idatendimento = "101";
         Screen.Command("//DadosAmbulancia");
-        Until(() => Label<Label>(Screen.Page, "imei").Text == "tablet-01", 15);
-        var page = Screen.Page;
-        Assert.Equal(("ABC-1234", "Rua A", "101"), (Label<Label>(page, "placa").Text, Label<Label>(page, "origem").Text, Label<Label>(page, "idatendimento").Text));
+        Until(() => Screen.Page is DadosAmbulancia page && (Label(page, "imei"), Label(page, "placa"),
+            Label(page, "origem"), Label(page, "idatendimento")) == ("tablet-01", "ABC-1234", "Rua A", "101"), 15);
     }
 
     [Fact]
@@ -101,10 +100,10 @@ public class JobTests
         Screen.Command("//PageTeste");
         Until(() => Screen.Page is PageTeste);
         var first = Screen.Page;
-        var count = int.Parse(Label<Label>(first, "texto").Text);
+        var count = int.Parse(Label(first, "texto"));
         Screen.Command("proxima pagina");
         Until(() => Screen.Page is PageTeste copy && copy != first);
-        Assert.True(int.Parse(Label<Label>(Screen.Page, "texto").Text) > count);
+        Assert.True(int.Parse(Label(Screen.Page, "texto")) > count);
     }
 
     [Fact]
@@ -117,7 +116,7 @@ public class JobTests
         Until(() => Screen.Page is PedidoAceito);
         Screen.Command("Visualizar Atendimento");
         Until(() => Screen.Page is CorridaAtual && Shell.Current.Navigation.ModalStack.Count == 0);
-        Assert.Equal(("Av. Paulista, 1000", "Hospital das Clinicas"), (Label<Label>(Screen.Page, "origem").Text, Label<Label>(Screen.Page, "destino").Text));
+        Assert.Equal(("Av. Paulista, 1000", "Hospital das Clinicas"), (Label(Screen.Page, "origem"), Label(Screen.Page, "destino")));
     }
 
     [Fact]
