@@ -17,8 +17,8 @@ public class ApiTests
     static DadosAtendimento ShowDadosAtendimento()
     {
         Screen.Command("//Pagina1");
-        var page = (DadosAtendimento)null;
-        OnMainThread(() => Shell.Current.Navigation.PushAsync(page = new DadosAtendimento()));
+        DadosAtendimento page = null;
+        Device.BeginInvokeOnMainThread(() => Shell.Current.Navigation.PushAsync(page = new DadosAtendimento()));
         Until(() => Screen.Page == page);
         return page;
     }

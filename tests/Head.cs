@@ -49,9 +49,6 @@ public class Head
         catch (Exception) { return false; }
     }
 
-    // Runs a step on the main thread, as the platform runs the app's code.
-    public static void OnMainThread(Action action) => Device.BeginInvokeOnMainThread(action);
-
     // A port with no server, for the app's failed calls.
     public static readonly Uri Closed = new Uri("http://127.0.0.1:1");
 }
