@@ -14,13 +14,8 @@ namespace Xamarin.Forms.Platform.Terminal
 {
     public static class Forms
     {
-        static bool initialised;
-
         public static void Init()
         {
-            if (initialised)
-                return;
-            initialised = true;
             Device.PlatformServices = new PlatformServices();
             DependencyService.Register<ISystemResourcesProvider, SystemResources>();
             MessagingCenter.Subscribe<Page, AlertArguments>(Device.PlatformServices, Page.AlertSignalName, (page, alert) =>

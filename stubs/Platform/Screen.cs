@@ -84,11 +84,11 @@ namespace Xamarin.Forms.Platform.Terminal
             line = line.Trim();
             if (line == "quit")
                 return false;
-            MainThread.Send(() => Run(line));
+            MainThread.Send(() => Perform(line));
             return true;
         }
 
-        static async void Run(string line)
+        static async void Perform(string line)
         {
             try
             {
