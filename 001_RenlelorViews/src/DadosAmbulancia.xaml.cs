@@ -8,6 +8,9 @@ namespace Renlelor.Views
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class DadosAmbulancia : ContentPage
     {
+        // The timer of the current appearance; the timers of earlier appearances stop at their next tick.
+        object timerAtual;
+
         public DadosAmbulancia()
         {
             InitializeComponent();
@@ -21,8 +24,10 @@ namespace Renlelor.Views
 
             Globais.tela = "DADOS AMBULANCIA";
             // The first tick comes only after ten seconds, so the labels stay blank until then.
+            var timer = timerAtual = new object();
             Device.StartTimer(new TimeSpan(0, 0, 10), () =>
-            { Device.BeginInvokeOnMainThread(() =>
+            { if (timer != timerAtual) return false;
+              Device.BeginInvokeOnMainThread(() =>
             { 
                   // Label updates go through BeginInvokeOnMainThread because the controls belong
                   // to the UI thread.
@@ -34,10 +39,15 @@ namespace Renlelor.Views
                   destino.Text = Globais.destinoAtual; //DESTINO DA CHAMADA ATUAL
                   idatendimento.Text = Globais.idatendimento; //CODIGO DO ATENDIMENTO ATUAL
             });
-            // Returning true keeps the timer firing every ten seconds; returning false would stop
-            // it after one refresh.
+            // Returning true keeps the timer firing every ten seconds while the page is in view.
             return true;
             });
+        }
+
+        protected override void OnDisappearing()
+        {
+            base.OnDisappearing();
+            timerAtual = null;
         }
     }
 }

@@ -25,14 +25,14 @@ namespace Renlelor.Views
             await Shell.Current.Navigation.PushAsync(new Views.CorridaAtual());
         }
 
-        protected async override void OnDisappearing()
+        protected override void OnDisappearing()
         {
             base.OnDisappearing();
 
             try
             {
-              // Leaving also pops one page; any exception here is discarded.
-              await  Navigation.PopAsync();
+              // Leaving also takes this notice off the stack, and no other page; any exception here is discarded.
+              Navigation.RemovePage(this);
             }
             catch (Exception)
             {

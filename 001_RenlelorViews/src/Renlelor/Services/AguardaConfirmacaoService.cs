@@ -109,8 +109,6 @@ namespace Renlelor.Services
                         Globais.numeromensagens = mensagem.Count();
                         Console.WriteLine("Numero de notificacoes = " + Globais.numeromensagens);
 
-                        Globais.numeromensagens = 0;
-
                         Console.WriteLine("ID MENSAGEM: " + Globais.idmensagem);
                         Console.WriteLine("status aceite pedido: " + Globais.aceiteoperadora);
 
