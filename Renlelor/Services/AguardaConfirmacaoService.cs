@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Renlelor.Models;
 using Xamarin.Forms;
-using Renlelor.Services;
 using Newtonsoft.Json;
 using System.Net.Http;
 using Plugin.DeviceInfo;
@@ -99,10 +98,9 @@ namespace Renlelor.Services
                     if (response.IsSuccessStatusCode)
                     {
                         Console.WriteLine("Busca de Mensagens bem sucedida");
-                        string msg = await response.Content.ReadAsStringAsync();
 
 
-                        Console.WriteLine("Resposta: " + msg);
+                        Console.WriteLine("Resposta: " + responseBody);
 
                         List<Mensagem> mensagem = JsonConvert.DeserializeObject<List<Mensagem>>(responseBody);
                         Globais.numeromensagens = 0;
@@ -113,18 +111,18 @@ namespace Renlelor.Services
                         Console.WriteLine("status aceite pedido: " + Globais.aceiteoperadora);
 
 
-                        foreach (var msgg in mensagem)
+                        foreach (var msg in mensagem)
                         {
 
-                            Globais.mensagem = msgg.mensagem;
-                            Globais.destino = msgg.destino;
-                            Globais.origem = msgg.origem;
-                            Globais.origemlat = msgg.origemlat;
-                            Globais.origemlng = msgg.origemlng;
-                            Globais.destinolat = msgg.destinolat;
-                            Globais.destinolng = msgg.destinolng;
-                            Globais.aceiteoperadora = msgg.aceiteoperadora;
-                            Globais.idmensagem = msgg.id;
+                            Globais.mensagem = msg.mensagem;
+                            Globais.destino = msg.destino;
+                            Globais.origem = msg.origem;
+                            Globais.origemlat = msg.origemlat;
+                            Globais.origemlng = msg.origemlng;
+                            Globais.destinolat = msg.destinolat;
+                            Globais.destinolng = msg.destinolng;
+                            Globais.aceiteoperadora = msg.aceiteoperadora;
+                            Globais.idmensagem = msg.id;
                         }
                     }
                     else
