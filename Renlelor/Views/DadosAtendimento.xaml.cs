@@ -38,7 +38,6 @@ namespace Renlelor.Views
 				// Throws on a non-success status, so the catch below logs it and the list stays
 				// unset.
 				response.EnsureSuccessStatusCode();
-				var content = await response.Content.ReadAsStringAsync();
 
 				if (response.IsSuccessStatusCode)
 				{
